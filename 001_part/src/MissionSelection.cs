@@ -76,6 +76,7 @@ public bool isLableShown;
          	  Loader();
 	          Main_Menu.missionAlter--;
 	          AlertMission();
+	          Application.LoadLevel("M" + Main_Menu.missionNumber);
 	      }
         }
 	    if (Main_Menu.missionAlter < Main_Menu.TOTALMISSIONS)
@@ -89,6 +90,7 @@ public bool isLableShown;
          		Loader();
 	      		Main_Menu.missionAlter++;
 		        AlertMission();
+		        Application.LoadLevel("M" + Main_Menu.missionNumber);
 	      	}
 	      }
         }
@@ -309,6 +311,8 @@ public bool isLableShown;
 	
 	public virtual void Loader ()
 	{
+		Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.Large);
+		Handheld.StartActivityIndicator();
 	}
 	
 	/// <summary>

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class Main_Menu1 : MonoBehaviour {
+public class Main_Menu : MonoBehaviour {
 
 	private float originalWidth;
 	private float originalHeight;
@@ -33,7 +33,7 @@ public class Main_Menu1 : MonoBehaviour {
     
 	public AudioClip heliCoper;
    	
-	public Main_Menu1 ()
+	public Main_Menu ()
 	{
 		originalWidth = 1024;
 		originalHeight = 768;

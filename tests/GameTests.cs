@@ -189,6 +189,8 @@ public class GameTests : SceneTest
     [InlineData(3, 300)]
     [InlineData(4, 300)]
     [InlineData(5, 350)]
+    [InlineData(6, 350)]
+    [InlineData(7, 350)]
     [InlineData(8, 350)]
     public void EachLevelPaysItsBonus(int level, int bonus)
     {

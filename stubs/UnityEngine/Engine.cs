@@ -45,9 +45,8 @@ namespace UnityEngine
         public static void Load(object level)
         {
             int index = level is int number ? number : Scenes.FindIndex(s => s.name == (string)level);
-            foreach (var gameObject in objects)
-                gameObject.destroyed = true;
-            objects.Clear();
+            foreach (var gameObject in objects.ToList())
+                Object.Destroy(gameObject);
             levelToLoad = null;
             loadedLevel = index;
             Print("scene " + Scenes[index].name);

@@ -261,45 +261,44 @@ public class LevelSelection : MonoBehaviour
 	/// </summary>
 	public virtual void LevelBackGroundView()
 	{
-		int level = Main_Menu.missionNumber;
-		if (level == 1)
+		if (Main_Menu.missionNumber == 1)
 		{
 			// The indicator is started before the load call so it is already visible while the
 			// scene loads.
 			Loader ();
 			Application.LoadLevel("M1"); 
 		}
-		else if (level == 2)
+		else if (Main_Menu.missionNumber == 2)
 		{
 			Loader ();
 			Application.LoadLevel("M2"); 
 		}
-		else if (level == 3)
+		else if (Main_Menu.missionNumber == 3)
 		{
 			Loader ();
 			Application.LoadLevel("M3"); 
 		}
-		else if (level == 4)
+		else if (Main_Menu.missionNumber == 4)
 		{
 			Loader ();
 			Application.LoadLevel("M4"); 
 		}
-		else if (level == 5)
+		else if (Main_Menu.missionNumber == 5)
 		{
 			Loader();
 			Application.LoadLevel("M5"); 
 		}
-		else if (level == 6)
+		else if (Main_Menu.missionNumber == 6)
 		{
 			Loader ();
 			Application.LoadLevel("M6"); 
 		}
-		else if (level == 7)
+		else if (Main_Menu.missionNumber == 7)
 		{
 			Loader ();
 			Application.LoadLevel("M7"); 
 		}
-		else if (level == 8)
+		else if (Main_Menu.missionNumber == 8)
 		{
 			Loader ();
 			Application.LoadLevel("M8"); 

@@ -161,8 +161,7 @@ public bool isLableShown;
     /// </summary>
     public virtual void LockedAndUnlockedMissions ()
     {
-        int selectTexture1 = Main_Menu.missionNumber;
-        if (selectTexture1 == 1)
+        if (Main_Menu.missionNumber == 1)
         {
           if (GUI.Button(new Rect(originalWidth - 180, 670, 180, 74), string.Empty, playLevel))
           {
@@ -171,7 +170,7 @@ public bool isLableShown;
             LevelLoadOfSelectedMission();
           }
         }
-        else if (selectTexture1 == 2)
+        else if (Main_Menu.missionNumber == 2)
         {
           // Clicking the locked button only shows the warning and never loads a scene.
           if (PlayerPrefs.GetInt("Level_5_" + Main_Menu.TOTAL_LEVELS) == 0)
@@ -190,7 +189,7 @@ public bool isLableShown;
             }
           }
         }
-        else if (selectTexture1 == 3)
+        else if (Main_Menu.missionNumber == 3)
         {
            if (PlayerPrefs.GetInt("Level_6_" + Main_Menu.TOTAL_LEVELS) == 0)
           {
@@ -208,7 +207,7 @@ public bool isLableShown;
             }
           }
         }
-        else if (selectTexture1 == 4)
+        else if (Main_Menu.missionNumber == 4)
         {
           if (PlayerPrefs.GetInt("Level_7_" + Main_Menu.TOTAL_LEVELS) == 0)
           {
@@ -226,7 +225,7 @@ public bool isLableShown;
             }
           }
         }
-        else if (selectTexture1 == 5)
+        else if (Main_Menu.missionNumber == 5)
         {
           if (PlayerPrefs.GetInt("Level_1_" + Main_Menu.TOTAL_LEVELS) == 0)
           {
@@ -244,7 +243,7 @@ public bool isLableShown;
             }
           }
         }
-        else if (selectTexture1 == 6)
+        else if (Main_Menu.missionNumber == 6)
         {
           if (PlayerPrefs.GetInt("Level_2_" + Main_Menu.TOTAL_LEVELS) == 0)
           {
@@ -262,7 +261,7 @@ public bool isLableShown;
             }
           }
         }
-        else if (selectTexture1 == 7)
+        else if (Main_Menu.missionNumber == 7)
         {
           if (PlayerPrefs.GetInt("Level_3_" + Main_Menu.TOTAL_LEVELS) == 0)
           {
@@ -280,7 +279,7 @@ public bool isLableShown;
             }
           }
         }
-        else if (selectTexture1 == 8)
+        else if (Main_Menu.missionNumber == 8)
         if (PlayerPrefs.GetInt("Level_4_" + Main_Menu.TOTAL_LEVELS) == 0)
         {
           

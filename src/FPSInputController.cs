@@ -105,9 +105,9 @@ public class FPSInputController : MonoBehaviour {
 
         // The left half of the screen drags the view, the right half is the aim area, and a
         // 200x200 box near the bottom right is the zoom area.
-        touchMove =  new TouchScreenVal(new Rect(0,0,(Screen.width/2),Screen.height));
+        touchMove =  new TouchScreenVal(new Rect(0,0,Screen.width/2,Screen.height));
         touchAim =  new TouchScreenVal(new Rect(Screen.width/2,0,Screen.width,Screen.height));
-        touchZoom =  new TouchScreenVal(new Rect(Screen.width - 400,Screen.height - 200,(200),200));
+        touchZoom =  new TouchScreenVal(new Rect(Screen.width - 400,Screen.height - 200,200,200));
 
         // Needs "SelectLevel" to be 1 to 8. Any other value leaves timeCount at 0, and the first
         // Update ends the game.
@@ -303,7 +303,7 @@ public class FPSInputController : MonoBehaviour {
 
                     // The first zoom press after the aim step moves "Aim" to 2 and marks zoom
                     // learned. This opens the shoot hint.
-                    if(GUI.Button(new Rect(30 ,(600) ,120 ,140), string.Empty, zoomButton)){
+                    if(GUI.Button(new Rect(30 ,600 ,120 ,140), string.Empty, zoomButton)){
 
                         if(PlayerPrefs.GetInt("Aim") == 1){
                             PlayerPrefs.SetInt("Aim", 2);

@@ -501,7 +501,8 @@ public class FPSInputController : MonoBehaviour {
         yield return new WaitForSeconds(1f);
         level_Complete = true;
         Time.timeScale = 0;
-        Invoke("AdShow",0.5f);
+        yield return new WaitForSecondsRealtime(0.5f);
+        AdShow();
     }
 
     /// <summary>

@@ -141,7 +141,7 @@ public class GameTests : SceneTest
         Engine.Wait(1);
         Assert.Equal(cash, PlayerPrefs.GetInt("Cash"));
 
-        Lines();
+        Assert.Equal(new[] { "ad incentivized", "ad video" }, Lines().Where(l => l.StartsWith("ad ")));
         Press("nextButton");
         Assert.Contains("scene Game", Lines());
         Assert.Equal(66, Timer(), 1);

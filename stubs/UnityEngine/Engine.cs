@@ -25,7 +25,7 @@ namespace UnityEngine
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static int loadedLevel;
         internal static object levelToLoad;
-        internal static double time;
+        internal static double time, realtime;
         internal static Vector2? click;
         internal static bool clickTaken;
         internal static Touch[] touches = new Touch[0];
@@ -56,6 +56,7 @@ namespace UnityEngine
         public static void Frame()
         {
             time += Time.deltaTime;
+            realtime += FrameTime;
             var behaviours = GameObject.Active().SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
             foreach (var behaviour in behaviours.Where(b => !b.awoken))
             {
@@ -71,7 +72,7 @@ namespace UnityEngine
                 Call(behaviour, "Update");
             foreach (var behaviour in behaviours.Where(b => b.gameObject.activeSelf && !b.gameObject.destroyed))
                 foreach (var routine in behaviour.routines.ToList())
-                    if (time >= routine.resumeAt - 1e-6 && behaviour.routines.Contains(routine) && !routine.Step())
+                    if (time >= routine.resumeAt - 1e-6 && realtime >= routine.resumeAtRealtime - 1e-6 && behaviour.routines.Contains(routine) && !routine.Step())
                         behaviour.routines.Remove(routine);
             GUI.matrix = Matrix4x4.identity;
             Drawn.Clear();

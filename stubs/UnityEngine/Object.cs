@@ -137,18 +137,19 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>A running coroutine: it goes on once the scaled clock reaches resumeAt.</summary>
+    /// <summary>A running coroutine: it goes on once the scaled clock reaches resumeAt and the unscaled one resumeAtRealtime.</summary>
     internal class Routine
     {
         internal string name;
         internal IEnumerator body;
-        internal double resumeAt;
+        internal double resumeAt, resumeAtRealtime;
 
         internal bool Step()
         {
             if (!body.MoveNext())
                 return false;
             resumeAt = Engine.time + (body.Current is WaitForSeconds wait ? wait.seconds : 0);
+            resumeAtRealtime = Engine.realtime + (body.Current is WaitForSecondsRealtime real ? real.seconds : 0);
             return true;
         }
     }
@@ -158,6 +159,16 @@ namespace UnityEngine
         internal readonly float seconds;
 
         public WaitForSeconds(float seconds)
+        {
+            this.seconds = seconds;
+        }
+    }
+
+    public class WaitForSecondsRealtime
+    {
+        internal readonly float seconds;
+
+        public WaitForSecondsRealtime(float seconds)
         {
             this.seconds = seconds;
         }

@@ -434,8 +434,8 @@ public class FPSInputController : MonoBehaviour {
                     // means level 4 was just cleared.
                     MissionCongratesAlert();
 
-                    // The Next button is offered only while the advanced level is below 8.
-                    if (PlayerPrefs.GetInt("SelectLevel") < 8) {
+                    // The Next button is offered only while the advanced level is 8 or below.
+                    if (PlayerPrefs.GetInt("SelectLevel") <= 8) {
 
                         if (GUI.Button(new Rect(550, 600, 199, 68), string.Empty, nextButton)) {
                             Time.timeScale = 1;
